@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour; the magnet pull lives in PlayerController.MagnetEffect.
+/// </summary>
+public class Magent : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	public void PushEgg()
+	{
+
+	}
+}

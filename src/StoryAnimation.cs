@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class StoryAnimation : MonoBehaviour {
+
+	void Start () 
+	{
+
+	
+	}
+	
+	void Update () 
+	{
+	
+	}
+
+
+}
