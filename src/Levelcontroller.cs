@@ -23,6 +23,7 @@ public class Levelcontroller : MonoBehaviour {
 		// Runs on every enable, not just once, so the lock state shown matches any unlock made
 		// since the last visit.
 		UnLockLevels() ;
+		Itweening() ;
 	}
 	void Start () {
 	}
