@@ -26,11 +26,15 @@ namespace UnityEngine
 		/// <summary>The file that PlayerPrefs are kept in; null keeps them in memory only.</summary>
 		public static string PrefsFile { set { PlayerPrefs.File = value; } }
 
-		/// <summary>Destroys every object, those kept on load too, and resets time, input, pools and saved values.</summary>
+		/// <summary>
+		/// Destroys every object, those kept on load too, and resets time, input, pools and saved
+		/// values; Random starts again from the same seed, so that a fresh start plays the same way.
+		/// </summary>
 		public static void FreshStart()
 		{
 			foreach (var o in Engine.objects.Where(o => o.transform.parent == null).ToArray()) Engine.DestroyNow(o);
 			Engine.destroyQueue.Clear();
+			Random.source = new System.Random(0);
 			Engine.clock = 0;
 			Engine.frame = 0;
 			Time.deltaTime = 0;
