@@ -15,6 +15,7 @@ static class Program
 		string prefs = "game.prefs";
 		for (int i = 0; i + 1 < args.Length; i++)
 			if (args[i] == "--prefs") prefs = args[i + 1];
+		Host.FreshStart();
 		Host.PrefsFile = prefs;
 		GameScene.Load();
 		Host.Frame(Host.FrameTime);

@@ -1,6 +1,7 @@
 // Stand-in for Unity's 2D physics (Rigidbody2D, Collider2D, BoxCollider2D, Collision2D, Physics2D,
 // LayerMask): not Unity's physics engine. Bodies move by their velocity; boxes that begin to
 // overlap get OnTriggerEnter2D, or OnCollisionEnter2D when neither is a trigger. Nothing pushes back.
+// As in Unity, a collider belongs to the Rigidbody2D on its object or its nearest parent that has one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +70,7 @@ namespace UnityEngine
 				if (body != null) o.transform.position = o.transform.position + (Vector3)(body.velocity * Time.deltaTime);
 			}
 			// Sweep along x: each box is paired only with the boxes that start before it ends.
-			var boxes = Live().Select(c => (c, lo: c.center - c.half, hi: c.center + c.half, body: c.GetComponent<Rigidbody2D>() != null))
+			var boxes = Live().Select(c => (c, lo: c.center - c.half, hi: c.center + c.half, body: Body(c.transform)))
 				.OrderBy(b => b.lo.x).ToList();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			var entered = new List<(Collider2D, Collider2D)>();
@@ -77,7 +78,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < boxes.Count && boxes[j].lo.x < boxes[i].hi.x; j++)
 				{
 					var a = boxes[i]; var b = boxes[j];
-					if (!(a.body || b.body) || a.c.gameObject == b.c.gameObject || b.lo.y >= a.hi.y || a.lo.y >= b.hi.y) continue;
+					if (a.body == b.body || b.lo.y >= a.hi.y || a.lo.y >= b.hi.y) continue;
 					var pair = a.c.id < b.c.id ? (a.c, b.c) : (b.c, a.c);
 					now.Add(pair);
 					if (!touching.Contains(pair)) entered.Add(pair);
@@ -96,6 +97,11 @@ namespace UnityEngine
 					Send(b, "OnCollisionEnter2D", typeof(Collision2D), new Collision2D { gameObject = a.gameObject });
 				}
 			}
+		}
+
+		static Rigidbody2D Body(Transform t)
+		{
+			return t == null ? null : t.GetComponent<Rigidbody2D>() ?? Body(t.parent);
 		}
 
 		static void Send(Collider2D to, string message, Type argType, object arg)
