@@ -108,9 +108,7 @@ public class MenuTests
 	public void StagesOpenTheStoryOrTheirNameScreenOnlyWhenUnlocked()
 	{
 		Play.Start(("Level1Stage3", 1), ("Level1Stage10", 1));
-		Play.Click("OnPlayButtonClick");
-		Play.Click("OnCharacterSelectionClick");
-		Play.Click("OnLevel1Click");
+		Play.ToStages(1);
 		Assert.Equal("StagesButtonEnable", Sprite("OnStage3SelectionClick"));
 		Assert.Equal("StagesDisableButton", Sprite("OnStage2SelectionClick"));
 		Play.Click("OnStage2SelectionClick");
@@ -120,16 +118,12 @@ public class MenuTests
 		Assert.True(Play.GM.StageNameScreen.activeSelf);
 		Assert.False(Play.GM.Level1Stages.activeSelf);
 		Play.Click("OnHomeButtonClick");
-		Play.Click("OnPlayButtonClick");
-		Play.Click("OnCharacterSelectionClick");
-		Play.Click("OnLevel1Click");
+		Play.ToStages(1);
 		Play.Click("OnStage10SelectionClick");
 		Assert.True(Play.GM.BossStageNameScreen.activeSelf);
 		Assert.True(Play.GM.HUDBossLifeButton.activeSelf);
 		Play.Click("OnHomeButtonClick");
-		Play.Click("OnPlayButtonClick");
-		Play.Click("OnCharacterSelectionClick");
-		Play.Click("OnLevel1Click");
+		Play.ToStages(1);
 		Play.Click("OnStage1SelectionClick");
 		Assert.True(Play.GM.Level1StoryController.activeSelf);
 	}
@@ -146,9 +140,7 @@ public class MenuTests
 	public void StoryEndOrSkipSetsTheTargetAndOpensTheStageNameScreen(int level, bool skip)
 	{
 		Play.Start(("Level2On", 1), ("Level3On", 1));
-		Play.Click("OnPlayButtonClick");
-		Play.Click("OnCharacterSelectionClick");
-		Play.Click("OnLevel" + level + "Click");
+		Play.ToStages(level);
 		Play.Click("OnStage1SelectionClick");
 		if (skip) Play.Click("OnSkipButtonClick");
 		else

@@ -32,26 +32,21 @@ static class Play
 		return Object.FindObjectsOfType<tk2dTextMesh>().Single(t => t.transform.root.name == screen && t.name == name).shownText;
 	}
 
-	/// <summary>From the main menu through the screens to the HUD of that level's stage 1, story skipped.</summary>
-	public static void ToStage(int level, int stage = 1, string player = null)
+	/// <summary>From the main menu, with the first character, to that level's stages screen.</summary>
+	public static void ToStages(int level)
 	{
 		Click("OnPlayButtonClick");
-		if (player != null) Click(player);
 		Click("OnCharacterSelectionClick");
 		Click("OnLevel" + level + "Click");
+	}
+
+	/// <summary>From the main menu through the screens to the HUD of that stage, a story skipped.</summary>
+	public static void ToStage(int level, int stage = 1)
+	{
+		ToStages(level);
 		Click("OnStage" + stage + "SelectionClick");
 		if (stage == 1) Click("OnSkipButtonClick");
 		Click("OnOKButtonClick");
-	}
-
-	/// <summary>Fires every quarter second, the player's own rate, for that long.</summary>
-	public static void Fire(float seconds)
-	{
-		for (float t = 0; t < seconds; t += 0.25f)
-		{
-			Host.Press("Fire1");
-			Host.Run(0.25f);
-		}
 	}
 
 	public static GameObject Player { get { return GM.GetCurrentSelectedPlayer(); } }

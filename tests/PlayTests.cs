@@ -8,11 +8,6 @@ public class PlayTests
 {
 	static SpawnPool Pool { get { return PoolManager.Pools["SpawnManager"]; } }
 
-	static GameObject[] InPlay(string tag)
-	{
-		return Play.Tagged(tag).Where(o => o.transform.position.x < 9).ToArray();
-	}
-
 	[Fact]
 	public void TheStickMovesThePlayerWhichStaysInsideTheView()
 	{

@@ -57,8 +57,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool active)
@@ -69,8 +67,6 @@ namespace UnityEngine
 			Attach(transform);
 			Engine.objects.Add(this);
 		}
-
-		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return active; } }
 
