@@ -53,8 +53,8 @@ static class Play
 
 	/// <summary>
 	/// Plays in steps of a tenth of a second, steering the bird out of the way of what comes at it,
-	/// else to the height of the nearest enemy or boss ahead, and firing when fire is set, until
-	/// the condition holds or the time is up. An aim, where given, is the height to steer to instead.
+	/// else to the height of the nearest enemy or boss ahead, and firing, until the condition holds
+	/// or the time is up. An aim, where given, is the height to steer to instead.
 	/// </summary>
 	public static bool Hunt(float seconds, System.Func<bool> until, System.Func<float> aim = null) { return Steer(seconds, until, false, aim); }
 
