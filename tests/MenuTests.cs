@@ -81,12 +81,16 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LevelsAreLockedUntilTheirFlagIsSetAndOpenTheirStages()
+	public void LevelsSlideInAreLockedUntilTheirFlagIsSetAndOpenTheirStages()
 	{
 		Play.Start();
 		Play.Click("OnPlayButtonClick");
 		Play.Click("OnCharacterSelectionClick");
 		Assert.Equal(new[] { "Level/OnLevel1Click", "Level/OnLevel2LockClick", "Level/OnLevel3LockClick", "Level/OnBackButtonClick", "Level/OnHomeButtonClick" }, Play.Shown());
+		GameObject title = Play.GM.Level.GetComponent<Levelcontroller>().LevelTitle;
+		float y = title.transform.position.y;
+		Host.Run(1.3f);
+		Assert.NotEqual(y, title.transform.position.y);
 		Play.Click("OnLevel2LockClick");
 		Play.Click("OnLevel3LockClick");
 		Assert.True(Play.GM.Level.activeSelf);
