@@ -1,6 +1,6 @@
 // Stand-in for Unity's MonoBehaviour and the engine's frame loop: not Unity itself. Messages are
 // found by name, coroutines and Invokes run in game time, and a frame runs Start, FixedUpdate,
-// physics, Update, the due Invokes and coroutines, then the due destroys.
+// physics, Update, the due Invokes and coroutines, then the due destroys, and saves PlayerPrefs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -167,6 +167,7 @@ namespace UnityEngine
 				destroyQueue.Remove(d);
 				DestroyNow(d.obj);
 			}
+			PlayerPrefs.Save();
 		}
 
 		internal static void DestroyNow(Object obj)

@@ -27,15 +27,19 @@ namespace UnityEngine
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 	}
 
-	/// <summary>Kept in a file, one key=value a line, so that they last from one run to the next.</summary>
+	/// <summary>
+	/// Kept in a file, one key=value a line, so that they last from one run to the next; the file
+	/// is written at the end of a frame in which a value changed.
+	/// </summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, int> values;
 		static string file;
+		static bool changed;
 
 		internal static string File
 		{
-			set { file = value; values = null; }
+			set { file = value; values = null; changed = false; }
 		}
 
 		static Dictionary<string, int> Values
@@ -64,7 +68,13 @@ namespace UnityEngine
 		public static void SetInt(string key, int value)
 		{
 			Values[key] = value;
-			if (file != null) System.IO.File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
+			changed = true;
+		}
+
+		internal static void Save()
+		{
+			if (changed && file != null) System.IO.File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
+			changed = false;
 		}
 	}
 
