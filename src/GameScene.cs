@@ -461,20 +461,20 @@ public static class GameScene
 			Gift<Life>("Heart"), Gift<Crown>("Crown"), Gift<Rain>("Rain"), Gift<Defendar>("Defendar"),
 			Gift<Robot>("Robot"), Gift<Nest>("Nest"), Gift<Jet>("Jet"), Gift<Rocket>("Rocket")
 		};
-		GameObject heart = Prefab("GiftHeart", "Gift", 1, 1);
-		Animator(heart, Once("GiftHeart", 1));
-		heart.AddComponent<GiftController>().direction = new Vector2(-1, 0);
-		heart.GetComponent<GiftController>().speed = new Vector2(2, 0);
-		heart.AddComponent<GiftcollidesWithPlayer>();
-		gifts.Add(heart.transform);
+		gifts.Add(Gift<GiftcollidesWithPlayer>("GiftHeart", Once("GiftHeart", 1)));
 		gg.giftprefeb = gifts.ToArray();
 		return spawner;
 	}
 
 	static Transform Gift<T>(string kind) where T : Component
 	{
-		GameObject gift = Prefab(kind + "Gift", "Gift", 1, 1);
-		Animator(gift, Loop(kind + "GiftClose"), Once(kind + "Gift1", 1));
+		return Gift<T>(kind + "Gift", Loop(kind + "GiftClose"), Once(kind + "Gift1", 1));
+	}
+
+	static Transform Gift<T>(string name, params tk2dSpriteAnimationClip[] clips) where T : Component
+	{
+		GameObject gift = Prefab(name, "Gift", 1, 1);
+		Animator(gift, clips);
 		GiftController move = gift.AddComponent<GiftController>();
 		move.speed = new Vector2(2, 0);
 		move.direction = new Vector2(-1, 0);
