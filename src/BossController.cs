@@ -46,9 +46,9 @@ public class BossController : MonoBehaviour
 		Destroy(newExplosion.gameObject, 10f);
 		// Each hit takes 4 from BossLife, so a BossLife of 20 needs five hits.
 		GameManager.Instance.BossLife -= 4;
-		// Death counts only while the player is alive; after that, further hits keep lowering
+		// Death counts once, and only while the player is alive; further hits keep lowering
 		// BossLife but add no score.
-		if (GameManager.Instance.BossLife <= 0 && GameManager.Instance.PlayerLife >0){
+		if (GameManager.Instance.BossLife <= 0 && GameManager.Instance.PlayerLife >0 && !GameManager.Instance.isGameOver){
 			GameManager.Instance.isGameOver = true;
 			// Reaches DragonBulletGenerator.StopBulletSpawner on the same GameObject, if one is
 			// attached.
