@@ -149,9 +149,9 @@ public static class GameScene
 		gm.Level2Stages = StagesScreen<Level2StagesController>(2);
 		gm.Level3Stages = StagesScreen<Level3StagesController>(3);
 		gm.Level1StoryController = Story<Level1StoryController>(1);
-		gm.Level2StoryController = Story<Level2StoryCOntroller>(2);
-		gm.Level3StoryController = Story<level3StoryController>(3);
-		gm.Level3StoryController.AddComponent<StoryCOntroller>();
+		gm.Level2StoryController = Story<Level2StoryController>(2);
+		gm.Level3StoryController = Story<Level3StoryController>(3);
+		gm.Level3StoryController.AddComponent<StoryController>();
 
 		gm.StageNameScreen = Root("StageNameScreen", false);
 		gm.StageNameScreen.AddComponent<StagesNameScreen>();

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Level 2 intro. It restarts on every enable, and a skip or the end of the clip leads to the stage
 /// name screen.
 /// </summary>
-public class Level2StoryCOntroller : MonoBehaviour
+public class Level2StoryController : MonoBehaviour
 {
 
     tk2dSpriteAnimator anim;

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Level 3 intro, which has no skip handler, so it only moves on when the clip ends.
 /// </summary>
-public class level3StoryController : MonoBehaviour
+public class Level3StoryController : MonoBehaviour
 {
 
     tk2dSpriteAnimator anim;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class StoryCOntroller : MonoBehaviour {
+public class StoryController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
