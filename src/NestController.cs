@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// This script here will stick the egg in enemy so the egg will move with enemy prefeb parent transform.
+/// This script here will stick the nest to the current player so the nest will move with the player's transform.
 /// </summary>
 public class NestController : MonoBehaviour {
 	
@@ -9,7 +9,6 @@ public class NestController : MonoBehaviour {
 	}
 	
 	void Update () {
-		// Sets the object as its own parent every frame.
-		transform.parent = transform; // Egg positon
+		transform.parent = GameManager.Instance.GetCurrentSelectedPlayer().transform; // Egg positon
 	}
 }

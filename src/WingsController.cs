@@ -11,7 +11,7 @@ public class WingsController : MonoBehaviour {
 		// Fires every frame without waiting for input; this object needs a BulletGenerator
 		// component.
 		BulletGenerator bulletShoter = gameObject.GetComponent<BulletGenerator>();
-		transform.parent = gameObject.transform;
+		transform.parent = GameManager.Instance.GetCurrentSelectedPlayer().transform;
 		bulletShoter.Attack (false); 
 		// Clamped to the camera view in the same way as the player.
 		float distance = (transform.position - Camera.main.transform.position).z;
