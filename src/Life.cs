@@ -26,12 +26,10 @@ public class Life : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D col)
     {
-        if (col.gameObject.tag.Equals("Player"))
+        if (col.gameObject.tag.Equals("Player") && !iscollide)
         {
             SoundManager.PlaySFX("GiftOpening");
             iscollide = true;
-            // Each trigger entry adds a life, so touching the gift again before it despawns adds
-            // another.
             GameManager.Instance.PlayerLife++;
             if (anim != null)
                 anim.Play("HeartGift1");

@@ -25,7 +25,7 @@ public class Rain : MonoBehaviour
     void OnTriggerEnter2D(Collider2D col)
     {
 
-        if (col.gameObject.tag.Equals("Player"))
+        if (col.gameObject.tag.Equals("Player") && !iscollide)
         {
             SoundManager.PlaySFX("GiftOpening");
             iscollide = true;
