@@ -101,12 +101,12 @@ public class PlayerController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Jet and robot forms make the player ignore hits entirely. Each hit removes exactly one life,
+	/// Jet and robot forms and a dead bird ignore hits entirely. Each hit removes exactly one life,
 	/// then the remaining count picks the extra effect.
 	/// </summary>
 	public void Hit()
 	{
-		if(isRobotPowerUp||isJetPowerUp){
+		if(isRobotPowerUp||isJetPowerUp||IsPlayerDie){
 			return;
 		}
 		SoundManager.PlaySFX("BirdHit");
@@ -272,8 +272,8 @@ public class PlayerController : MonoBehaviour
 	public LayerMask mask;
 	int counter = 0;
 	/// <summary>
-	/// Pulls eggs on the masked layers within magnetRange toward the bird. Each one within range
-	/// counts as collected on every frame it is pulled.
+	/// Pulls eggs on the masked layers within magnetRange toward the bird. Each one counts as
+	/// collected once, when it reaches the bird here or through the bird's trigger.
 	/// </summary>
 	void MagnetEffect()
 	{
@@ -284,15 +284,15 @@ public class PlayerController : MonoBehaviour
 			Vector2 coinTransform =(Vector2) coll.transform.position;
 			float distance = Vector2.Distance(playerTransform,coinTransform);
 			
-			// Eggs closer than half a unit are sent straight back to their pattern instead of
-			// being lerped further.
+			// Eggs closer than half a unit are collected and sent straight back to their pattern
+			// instead of being lerped further.
 			if(distance < magnetMinDistance)
 			{
+				GameManager.Instance.TotalEggs++;
 				coll.GetComponent<Egg>().ResetPosition();
 			}
 			else if(distance <= magnetRange)
 			{
-				GameManager.Instance.TotalEggs++;
 				// Detached from the pattern so it no longer scrolls with it; ResetAfteraSec puts
 				// it back one second later.
 				coll.transform.parent = null;
@@ -322,12 +322,14 @@ public class PlayerController : MonoBehaviour
 		SoundManager.PlaySFX("Helicopter");
 		isJetPowerUp = true;
 		anim.Play(HELI_ANIM);
+		StopCoroutine ("PowerUp");
 		StartCoroutine ("PowerUp");
 	}
 	public void RobotPowerUp()
 	{
 		isRobotPowerUp = true;
 		anim.Play("RobotFlying");
+		StopCoroutine ("PowerUp");
 		StartCoroutine ("PowerUp");
 	}
 	public void DefendarPowerUp()
@@ -335,12 +337,14 @@ public class PlayerController : MonoBehaviour
 		SoundManager.PlaySFX("DefendarSound");
 		isDefenderPowerUp = true;
 		DefendarBird.SetActive(true);
+		StopCoroutine ("PowerUpWait");
 		StartCoroutine ("PowerUpWait");
 	}
 	public void CrownPowerUp()
 	{
 		isCrownPowerUp = true;
 		Crown.SetActive(true);
+		StopCoroutine ("PowerUp");
 		StartCoroutine ("PowerUp");
 	}
 	public void NestPowerUp()
@@ -349,12 +353,14 @@ public class PlayerController : MonoBehaviour
 		IsMagent =true;
 		isNestPowerUp = true;
 		Nest.SetActive(true);
+		StopCoroutine ("PowerUpWait");
 		StartCoroutine ("PowerUpWait");
 	}
 	public void RainPowerUp()
 	{
 		SoundManager.PlaySFX("rain");
 		isRainPowerUp = true;
+		StopCoroutine ("PowerUp");
 		StartCoroutine ("PowerUp");
 		Rain.SetActive(true);
 	}
@@ -379,6 +385,7 @@ public class PlayerController : MonoBehaviour
 		isDefenderPowerUp =false;
 		isNestPowerUp = false;
 		isRainPowerUp = false;
+		isRocketPowerUp = false;
 		DefendarBird.SetActive(false);
 		Rain.SetActive(false);
 		Nest.SetActive(false);
@@ -388,14 +395,15 @@ public class PlayerController : MonoBehaviour
 		
 	}
 	/// <summary>
-	/// Only turns off the nest and magnet; the defender bird it was started for stays active until
-	/// another timer or a reset clears it.
+	/// Turns off the nest, the magnet and the defender bird that it was started for.
 	/// </summary>
 	IEnumerator PowerUpWait() {
 		yield return new WaitForSeconds(15f);
 		isNestPowerUp = false;
 		Nest.SetActive(false);
 		IsMagent = false;
+		isDefenderPowerUp = false;
+		DefendarBird.SetActive(false);
 		StopCoroutine ("PowerUpWait");
 		
 	}
@@ -432,6 +440,7 @@ public class PlayerController : MonoBehaviour
 		isNestPowerUp = false;
 		IsMagent =false;
 		isRainPowerUp = false;
+		isRocketPowerUp = false;
 		
 	}
 	/// <summary>

@@ -93,9 +93,11 @@ public class PlayTests
 		Play.ToStage(1);
 		Assert.True(Play.Hunt(20, () => Play.GM.CurrentScore > 0));
 		Assert.True(Play.Meet(60, () => Play.GM.PlayerLife <= 0));
+		Play.Player.SendMessage("Hit");
+		Assert.Equal(0, Play.GM.PlayerLife);
 		Assert.Equal(Play.GM.CurrentScore, Play.GM.HighScore);
 		Assert.True(Play.GM.isGameOver);
-		Assert.Contains("BirdDieSound", SoundManager.Played);
+		Assert.Single(SoundManager.Played, s => s == "BirdDieSound");
 		Host.Run(1.8f);
 		Assert.False(Play.GM.GameOver.activeSelf);
 		Host.Run(0.3f);
@@ -128,9 +130,11 @@ public class PlayTests
 		Assert.True(Play.Hunt(30, () => Play.GM.BossLife < 100));
 		Assert.Equal(0, Play.GM.BossLife % 4);
 		Assert.True(Play.Hunt(60, () => Play.GM.BossLife <= 0));
+		Play.Hunt(1, () => false);
+		Assert.True(Play.GM.BossLife < 0);
 		Assert.Equal(100, Play.GM.CurrentScore);
 		Assert.Equal(0, Play.GM.IsLevel2On);
-		Host.Run(2.1f);
+		Host.Run(1.1f);
 		Assert.Equal(1, Play.GM.IsLevel2On);
 		Assert.True(Play.GM.WinScreen.activeSelf);
 		Assert.Empty(Play.Tagged("BossEnemy"));
@@ -210,11 +214,13 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void JetAndRobotIgnoreHitsForTheirTime()
+	public void JetAndRobotIgnoreHitsForTheirWholeTimeAfterAnotherPowerUp()
 	{
 		Play.Start();
 		Play.ToStage(1);
 		Play.ToSafeLane();
+		Play.Player.SendMessage("CrownPowerUp");
+		Host.Run(5);
 		foreach (string powerUp in new[] { "JetPowerUp", "RobotPowerUp" })
 		{
 			int lives = Play.GM.PlayerLife;
@@ -229,14 +235,19 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void TheDefenderBirdFiresOnItsOwn()
+	public void TheDefenderBirdFiresOnItsOwnForFifteenSeconds()
 	{
 		Play.Start();
 		Play.ToStage(1);
+		Play.ToSafeLane();
 		Play.Player.SendMessage("DefendarPowerUp");
 		Host.Run(1);
 		Assert.True(Play.Tagged("PlayerBullet").Length >= 3);
 		Assert.Contains("DefendarSound", SoundManager.Played);
+		Host.Run(13.9f);
+		Assert.True(Play.Player.GetComponent<PlayerController>().DefendarBird.activeSelf);
+		Host.Run(0.2f);
+		Assert.False(Play.Player.GetComponent<PlayerController>().DefendarBird.activeSelf);
 	}
 
 	[Fact]

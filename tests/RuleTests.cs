@@ -154,10 +154,13 @@ public class RuleTests
 		Host.Run(9);
 		Play.Player.SendMessage("NestPowerUp");
 		while (Play.GM.CurrentMovingPattern.Count == 0) Host.Frame(Host.FrameTime);
+		GameObject pattern = Play.GM.CurrentMovingPattern.Single();
 		Assert.Equal(0, Play.GM.TotalEggs);
 		Host.Run(1);
 		Assert.True(Play.GM.TotalEggs > 0);
 		Assert.Contains(Play.Tagged("Egg"), e => e.transform.parent == null);
+		Host.Run(1);
+		Assert.Equal(Play.Tagged("Egg").Count(e => e.GetComponent<Egg>().eggParent == pattern), Play.GM.TotalEggs);
 	}
 
 	[Fact]

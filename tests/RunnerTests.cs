@@ -67,11 +67,9 @@ public class RunnerTests
 			var me = seen.FirstOrDefault(s => s.tag == "player");
 			if (me.tag != null)
 			{
-				// A dead bird that is hit again dies again, as Hit has no check for it: it goes to y 2, which no stage 1 enemy crosses.
-				bool dead = shown.Any(l => l.StartsWith("player ") && l.Contains("lives ") && int.Parse(l.Substring(l.IndexOf("lives ") + 6)) <= 0);
-				var (vertical, horizontal) = dead ? (Mathf.Clamp((2 - me.at.y) * 3, -1, 1), 0f) : Play.Decide(me.at, seen.Where(s => s.tag != "player"), meet, null);
+				var (vertical, horizontal) = Play.Decide(me.at, seen.Where(s => s.tag != "player"), meet, null);
 				runner.Send("axis Vertical " + vertical.ToString(CultureInfo.InvariantCulture));
-				runner.Send("axis Horizontal " + (meet && !dead ? horizontal : 0).ToString(CultureInfo.InvariantCulture));
+				runner.Send("axis Horizontal " + (meet ? horizontal : 0).ToString(CultureInfo.InvariantCulture));
 				if (!meet) runner.Send("press Fire1");
 			}
 			runner.Send("wait 0.1");
