@@ -388,11 +388,11 @@ public static class GameScene
 		pc.mask.value = 1 << EggLayer;
 		pc.Crown = Child(player, "Crown", 0, 0.6f, false);
 
-		pc.DefendarBird = Child(player, "DefendarBird", 0, 1.3f, false);
-		BulletGenerator wings = pc.DefendarBird.AddComponent<BulletGenerator>();
+		pc.DefenderBird = Child(player, "DefendarBird", 0, 1.3f, false);
+		BulletGenerator wings = pc.DefenderBird.AddComponent<BulletGenerator>();
 		wings.shotprefeb = bullet;
-		wings.gun = Child(pc.DefendarBird, "Gun", 0.4f, 0).transform;
-		pc.DefendarBird.AddComponent<WingsController>();
+		wings.gun = Child(pc.DefenderBird, "Gun", 0.4f, 0).transform;
+		pc.DefenderBird.AddComponent<WingsController>();
 
 		pc.Nest = Child(player, "Nest", 0, -0.5f, false);
 		pc.Nest.AddComponent<Magent>();
@@ -458,7 +458,7 @@ public static class GameScene
 		gg.positions = Points(spawner, 9.5f, 3, 0, -3);
 		List<Transform> gifts = new List<Transform>
 		{
-			Gift<Life>("Heart"), Gift<Crown>("Crown"), Gift<Rain>("Rain"), Gift<Defendar>("Defendar"),
+			Gift<Life>("Heart"), Gift<Crown>("Crown"), Gift<Rain>("Rain"), Gift<Defender>("Defendar"),
 			Gift<Robot>("Robot"), Gift<Nest>("Nest"), Gift<Jet>("Jet"), Gift<Rocket>("Rocket")
 		};
 		gifts.Add(Gift<GiftcollidesWithPlayer>("GiftHeart", Once("GiftHeart", 1)));

@@ -22,7 +22,7 @@ public class PlayerController : MonoBehaviour
 
 	public Transform rocketprefeb;
 	public GameObject Crown;
-	public GameObject DefendarBird;
+	public GameObject DefenderBird;
 	public GameObject Nest;
 	public GameObject Rain;
 	public bool IsMagent;
@@ -162,7 +162,7 @@ public class PlayerController : MonoBehaviour
 				isDefenderPowerUp =false;
 				isNestPowerUp = false;
 				isRainPowerUp = false;
-				DefendarBird.SetActive(false);
+				DefenderBird.SetActive(false);
 				Rain.SetActive(false);
 				Nest.SetActive(false);
 				Crown.SetActive(false);
@@ -231,7 +231,7 @@ public class PlayerController : MonoBehaviour
 		isDefenderPowerUp =false;
 		isNestPowerUp = false;
 		isRainPowerUp = false;
-		DefendarBird.SetActive(false);
+		DefenderBird.SetActive(false);
 		Rain.SetActive(false);
 		Nest.SetActive(false);
 		Crown.SetActive(false);
@@ -332,11 +332,11 @@ public class PlayerController : MonoBehaviour
 		StopCoroutine ("PowerUp");
 		StartCoroutine ("PowerUp");
 	}
-	public void DefendarPowerUp()
+	public void DefenderPowerUp()
 	{
 		SoundManager.PlaySFX("DefendarSound");
 		isDefenderPowerUp = true;
-		DefendarBird.SetActive(true);
+		DefenderBird.SetActive(true);
 		StopCoroutine ("PowerUpWait");
 		StartCoroutine ("PowerUpWait");
 	}
@@ -386,7 +386,7 @@ public class PlayerController : MonoBehaviour
 		isNestPowerUp = false;
 		isRainPowerUp = false;
 		isRocketPowerUp = false;
-		DefendarBird.SetActive(false);
+		DefenderBird.SetActive(false);
 		Rain.SetActive(false);
 		Nest.SetActive(false);
 		Crown.SetActive(false);
@@ -403,7 +403,7 @@ public class PlayerController : MonoBehaviour
 		Nest.SetActive(false);
 		IsMagent = false;
 		isDefenderPowerUp = false;
-		DefendarBird.SetActive(false);
+		DefenderBird.SetActive(false);
 		StopCoroutine ("PowerUpWait");
 		
 	}
@@ -429,7 +429,7 @@ public class PlayerController : MonoBehaviour
 		IsPlayerDie = false;
 		GameManager.Instance.isBossDead = false;
 		Crown.SetActive(false);
-		DefendarBird.SetActive(false);
+		DefenderBird.SetActive(false);
 		Nest.SetActive(false);
 		Rain.SetActive(false);
 		isHit = false;

@@ -198,7 +198,7 @@ public class PlayTests
 		Catch("CrownGift");
 		Assert.True(pc.Crown.activeSelf);
 		Catch("DefendarGift");
-		Assert.True(pc.DefendarBird.activeSelf);
+		Assert.True(pc.DefenderBird.activeSelf);
 		Catch("NestGift");
 		Assert.True(pc.Nest.activeSelf);
 		Assert.True(pc.IsMagent);
@@ -240,14 +240,14 @@ public class PlayTests
 		Play.Start();
 		Play.ToStage(1);
 		Play.ToSafeLane();
-		Play.Player.SendMessage("DefendarPowerUp");
+		Play.Player.SendMessage("DefenderPowerUp");
 		Host.Run(1);
 		Assert.True(Play.Tagged("PlayerBullet").Length >= 3);
 		Assert.Contains("DefendarSound", SoundManager.Played);
 		Host.Run(13.9f);
-		Assert.True(Play.Player.GetComponent<PlayerController>().DefendarBird.activeSelf);
+		Assert.True(Play.Player.GetComponent<PlayerController>().DefenderBird.activeSelf);
 		Host.Run(0.2f);
-		Assert.False(Play.Player.GetComponent<PlayerController>().DefendarBird.activeSelf);
+		Assert.False(Play.Player.GetComponent<PlayerController>().DefenderBird.activeSelf);
 	}
 
 	[Fact]

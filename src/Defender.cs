@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Pooled gift that opens on player contact and grants the Defendar power-up when the opening clip
+/// Pooled gift that opens on player contact and grants the defender power-up when the opening clip
 /// ends.
 /// </summary>
-public class Defendar : MonoBehaviour
+public class Defender : MonoBehaviour
 {
     tk2dSpriteAnimator anim;
     bool iscollide;
@@ -41,7 +41,7 @@ public class Defendar : MonoBehaviour
         if (!GameManager.Instance.isGameOver)
         {
             iscollide = false;
-            GameManager.Instance.GetCurrentSelectedPlayer().SendMessage("DefendarPowerUp");
+            GameManager.Instance.GetCurrentSelectedPlayer().SendMessage("DefenderPowerUp");
             PathologicalGames.PoolManager.Pools["SpawnManager"].Despawn(gameObject.transform);
         }
     }
