@@ -395,7 +395,7 @@ public static class GameScene
 		pc.DefenderBird.AddComponent<WingsController>();
 
 		pc.Nest = Child(player, "Nest", 0, -0.5f, false);
-		pc.Nest.AddComponent<Magent>();
+		pc.Nest.AddComponent<Magnet>();
 		pc.Nest.AddComponent<NestController>();
 
 		pc.Rain = Child(player, "Rain", 0, 0, false);

@@ -25,7 +25,7 @@ public class PlayerController : MonoBehaviour
 	public GameObject DefenderBird;
 	public GameObject Nest;
 	public GameObject Rain;
-	public bool IsMagent;
+	public bool IsMagnet;
 
 
 
@@ -64,7 +64,7 @@ public class PlayerController : MonoBehaviour
 		attack |= Input.GetButtonDown("Fire2");
 
 
-		if (IsMagent) {
+		if (IsMagnet) {
 			MagnetEffect ();
 		}
 
@@ -166,7 +166,7 @@ public class PlayerController : MonoBehaviour
 				Rain.SetActive(false);
 				Nest.SetActive(false);
 				Crown.SetActive(false);
-				IsMagent = false;
+				IsMagnet = false;
 				
 				if (GameManager.Instance.CurrentScore > GameManager.Instance.HighScore) {
 					GameManager.Instance.HighScore = GameManager.Instance.CurrentScore;
@@ -235,7 +235,7 @@ public class PlayerController : MonoBehaviour
 		Rain.SetActive(false);
 		Nest.SetActive(false);
 		Crown.SetActive(false);
-		IsMagent = false;
+		IsMagnet = false;
 		isHit = false;
 		GameManager.Instance.DisablePlayers();
 		StopCoroutine ("WaitAndPrint");
@@ -350,7 +350,7 @@ public class PlayerController : MonoBehaviour
 	public void NestPowerUp()
 	{
 		SoundManager.PlaySFX("NestPowerUpSound");
-		IsMagent =true;
+		IsMagnet =true;
 		isNestPowerUp = true;
 		Nest.SetActive(true);
 		StopCoroutine ("PowerUpWait");
@@ -390,7 +390,7 @@ public class PlayerController : MonoBehaviour
 		Rain.SetActive(false);
 		Nest.SetActive(false);
 		Crown.SetActive(false);
-		IsMagent = false;
+		IsMagnet = false;
 		StopCoroutine ("PowerUp");
 		
 	}
@@ -401,7 +401,7 @@ public class PlayerController : MonoBehaviour
 		yield return new WaitForSeconds(15f);
 		isNestPowerUp = false;
 		Nest.SetActive(false);
-		IsMagent = false;
+		IsMagnet = false;
 		isDefenderPowerUp = false;
 		DefenderBird.SetActive(false);
 		StopCoroutine ("PowerUpWait");
@@ -438,7 +438,7 @@ public class PlayerController : MonoBehaviour
 		isDefenderPowerUp =false;
 		isCrownPowerUp = false;
 		isNestPowerUp = false;
-		IsMagent =false;
+		IsMagnet =false;
 		isRainPowerUp = false;
 		isRocketPowerUp = false;
 		

@@ -201,7 +201,7 @@ public class PlayTests
 		Assert.True(pc.DefenderBird.activeSelf);
 		Catch("NestGift");
 		Assert.True(pc.Nest.activeSelf);
-		Assert.True(pc.IsMagent);
+		Assert.True(pc.IsMagnet);
 		Catch("JetGift");
 		Assert.True(anim.IsPlaying(pc.HELI_ANIM));
 		Catch("RobotGift");

@@ -175,7 +175,7 @@ public class RuleTests
 		Assert.True(pc.Nest.activeSelf);
 		Host.Run(0.2f);
 		Assert.False(pc.Nest.activeSelf);
-		Assert.False(pc.IsMagent);
+		Assert.False(pc.IsMagnet);
 		Play.Player.SendMessage("NestPowerUp");
 		Host.Run(2);
 		Play.Player.SendMessage("CrownPowerUp");

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds no behaviour; the magnet pull lives in PlayerController.MagnetEffect.
 /// </summary>
-public class Magent : MonoBehaviour {
+public class Magnet : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
