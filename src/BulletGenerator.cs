@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BulletGenerator : MonoBehaviour {
  
-	public Transform shotprefeb;
+	public Transform shotprefab;
 	private float shootcooldown;
 	public float shootingrate = 0.25f;
 	private Transform bullettransform;
@@ -22,7 +22,7 @@ public class BulletGenerator : MonoBehaviour {
 			// Reset before spawning; at the default 0.25 this allows at most four shots a second.
 			shootcooldown=shootingrate;
 			// Bullets spawn as children of the gun, so they follow the gun's transform.
-			bullettransform= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(shotprefeb, gun.position, gun.rotation);
+			bullettransform= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(shotprefab, gun.position, gun.rotation);
 			bullettransform.transform.parent = gun.transform;
 			SoundManager.PlaySFX("BirdFiring");
 			BulletMoveScript bullet=bullettransform.GetComponent<BulletMoveScript>();

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class EnemyGenerator : MonoBehaviour {
 	
-	public Transform[] enemyprefeb;
+	public Transform[] enemyprefab;
 	public Transform[] positions;
 	private Transform enemygenerator;
 	private Transform currentboss;
@@ -27,7 +27,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Stage 1 alone skips the IsGameStarted check.
 		int randompref = Random.Range(0,2);
 		int randomposition= Random.Range(0,positions.Length); // Random spawner for mobs.
-		enemygenerator = PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator = PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 	}
 	
 	// 2nd Stage
@@ -37,7 +37,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Stages 2 to 5 widen the pool one prefab at a time: 0..2, 0..3, 0..4, 0..5.
 		int randompref = Random.Range(0,3);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	// 3rd Stage
@@ -46,7 +46,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,4);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	// 4th Stage
@@ -55,7 +55,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,5);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -64,7 +64,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -74,7 +74,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// The range (5,6) always gives 5, so stage 6 spawns only prefab 5.
 		int randompref = Random.Range(5,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -84,7 +84,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Prefabs 4 and 5 only.
 		int randompref = Random.Range(4,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -93,7 +93,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -102,7 +102,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -111,9 +111,9 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		// Boss right here
 		int randomposition= Random.Range(0,positions.Length); // Boss Right here
-		// enemyprefeb needs at least eight entries; index 7 is the boss, kept so DestroyTheBoss
+		// enemyprefab needs at least eight entries; index 7 is the boss, kept so DestroyTheBoss
 		// can despawn it.
-		currentboss=PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefeb[7],positions[randomposition].position,Quaternion.identity);
+		currentboss=PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[7],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	

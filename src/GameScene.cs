@@ -383,14 +383,14 @@ public static class GameScene
 		pc.FIRSTHIT_ANIM = bird + "FirstHit";
 		pc.SECONDHIT_ANIM = bird + "SecondHit";
 		pc.HELI_ANIM = bird + "Heli";
-		pc.rocketprefeb = rocket;
+		pc.rocketprefab = rocket;
 		pc.speed = new Vector2(6, 4);
 		pc.mask.value = 1 << EggLayer;
 		pc.Crown = Child(player, "Crown", 0, 0.6f, false);
 
 		pc.DefenderBird = Child(player, "DefendarBird", 0, 1.3f, false);
 		BulletGenerator wings = pc.DefenderBird.AddComponent<BulletGenerator>();
-		wings.shotprefeb = bullet;
+		wings.shotprefab = bullet;
 		wings.gun = Child(pc.DefenderBird, "Gun", 0.4f, 0).transform;
 		pc.DefenderBird.AddComponent<WingsController>();
 
@@ -405,7 +405,7 @@ public static class GameScene
 		rain.explosion = explosion;
 
 		BulletGenerator gun = player.AddComponent<BulletGenerator>();
-		gun.shotprefeb = bullet;
+		gun.shotprefab = bullet;
 		gun.gun = Child(player, "Gun", 0.6f, 0).transform;
 		return player;
 	}
@@ -416,7 +416,7 @@ public static class GameScene
 		EnemyGenerator eg = spawner.AddComponent<EnemyGenerator>();
 		eg.SoundName = bossSound;
 		eg.positions = Points(spawner, 9.5f, 3, 1, -1, -3);
-		eg.enemyprefeb = new Transform[8];
+		eg.enemyprefab = new Transform[8];
 		for (int i = 0; i < 7; i++)
 		{
 			GameObject enemy = Prefab(kind + "Enemy" + (i + 1), "Enemy", 1, 1);
@@ -428,7 +428,7 @@ public static class GameScene
 			ec.Bloodexposion = blood;
 			enemy.AddComponent<PlayerDestroyByEnemy>();
 			enemy.AddComponent<EnemyBulletGenerator>().enemybullet = bullet;
-			eg.enemyprefeb[i] = enemy.transform;
+			eg.enemyprefab[i] = enemy.transform;
 		}
 
 		GameObject boss = Root(kind + "Boss", false);
@@ -447,7 +447,7 @@ public static class GameScene
 			dbg.Dragonbullet = dragonBullet;
 			dbg.DragonBulletPositions = Child(boss, "Muzzle", -1, 0).transform;
 		}
-		eg.enemyprefeb[7] = boss.transform;
+		eg.enemyprefab[7] = boss.transform;
 		return spawner;
 	}
 
@@ -462,7 +462,7 @@ public static class GameScene
 			Gift<Robot>("Robot"), Gift<Nest>("Nest"), Gift<Jet>("Jet"), Gift<Rocket>("Rocket")
 		};
 		gifts.Add(Gift<GiftcollidesWithPlayer>("GiftHeart", Once("GiftHeart", 1)));
-		gg.giftprefeb = gifts.ToArray();
+		gg.giftprefab = gifts.ToArray();
 		return spawner;
 	}
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// </summary>
 public class GiftGenerator : MonoBehaviour 
 {
-	public Transform[] giftprefeb;
+	public Transform[] giftprefab;
 	public Transform[] positions;
 	private Transform giftgenerator;
 	// Use this for initialization
@@ -23,9 +23,9 @@ public class GiftGenerator : MonoBehaviour
 	{
 		// The int overload of Random.Range excludes the max, so every prefab and position can be
 		// picked; both arrays must be non-empty.
-		int randompref = Random.Range(0, giftprefeb.Length); // Random instantiate of gift at scene
+		int randompref = Random.Range(0, giftprefab.Length); // Random instantiate of gift at scene
 		int randomposition= Random.Range(0,positions.Length); 
-		giftgenerator = PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(giftprefeb[randompref],positions[randomposition].position,Quaternion.identity);
+		giftgenerator = PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(giftprefab[randompref],positions[randomposition].position,Quaternion.identity);
 	}
 	
 	

@@ -20,7 +20,7 @@ public class PlayerController : MonoBehaviour
 	private bool isRocketPowerUp;
 	private bool isRainPowerUp;
 
-	public Transform rocketprefeb;
+	public Transform rocketprefab;
 	public GameObject Crown;
 	public GameObject DefenderBird;
 	public GameObject Nest;
@@ -369,7 +369,7 @@ public class PlayerController : MonoBehaviour
 	{
 		SoundManager.PlaySFX("Rocket");
 		isRocketPowerUp = true;
-		Instantiate(rocketprefeb,transform.position,transform.rotation);
+		Instantiate(rocketprefab,transform.position,transform.rotation);
 	}
 
 	/// <summary>

@@ -37,7 +37,7 @@ public class PlayTests
 		Assert.Equal(" 1/5", Play.Text("HUDScreen", "Goal"));
 		Assert.Contains("explo", SoundManager.Played);
 		Assert.False(enemy.activeSelf);
-		Transform prefab = Play.GM.Dogenemyspawner.GetComponent<EnemyGenerator>().enemyprefeb.Single(p => p.name + "(Clone)" == enemy.name);
+		Transform prefab = Play.GM.Dogenemyspawner.GetComponent<EnemyGenerator>().enemyprefab.Single(p => p.name + "(Clone)" == enemy.name);
 		Assert.Same(enemy.transform, Pool.Spawn(prefab, Vector3.zero, Quaternion.identity));
 	}
 
@@ -169,7 +169,7 @@ public class PlayTests
 
 	static Transform GiftPrefab(string name)
 	{
-		return Play.GM.giftspawner.GetComponent<GiftGenerator>().giftprefeb.Single(g => g.name == name);
+		return Play.GM.giftspawner.GetComponent<GiftGenerator>().giftprefab.Single(g => g.name == name);
 	}
 
 	/// <summary>Spawns that gift through the pool just in front of the bird, as GiftGenerator does, and plays until its clip ends.</summary>

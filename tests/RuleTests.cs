@@ -190,7 +190,7 @@ public class RuleTests
 		Play.Start();
 		Play.ToStage(1);
 		Play.ToSafeLane();
-		Transform prefab = Play.GM.giftspawner.GetComponent<GiftGenerator>().giftprefeb.Single(g => g.name == "CrownGift");
+		Transform prefab = Play.GM.giftspawner.GetComponent<GiftGenerator>().giftprefab.Single(g => g.name == "CrownGift");
 		Transform gift = PoolManager.Pools["SpawnManager"].Spawn(prefab, Play.Player.transform.position + new Vector3(1.5f, 0, 0), Quaternion.identity);
 		Host.Run(0.5f);
 		Assert.Contains("GiftOpening", SoundManager.Played);
