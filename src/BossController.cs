@@ -6,7 +6,7 @@ public class BossController : MonoBehaviour
 	private float bossspeed = 2; // For boss approaching
 	public int points;
 	public Transform explosion;
-	public Transform Bloodexposion;
+	public Transform BloodExplosion;
 	public string DIE_ANIM;
 	tk2dSpriteAnimator anim;
 	
@@ -40,7 +40,7 @@ public class BossController : MonoBehaviour
 
 	public void AddScore() {
 		
-		Transform Bloodeffect = Instantiate(Bloodexposion, transform.position, transform.rotation) as Transform; // Blood Effect
+		Transform Bloodeffect = Instantiate(BloodExplosion, transform.position, transform.rotation) as Transform; // Blood Effect
 		Destroy(Bloodeffect.gameObject, 10f);
 		Transform newExplosion = Instantiate(explosion, transform.position, transform.rotation) as Transform; // Smoke Effect
 		Destroy(newExplosion.gameObject, 10f);
@@ -55,7 +55,7 @@ public class BossController : MonoBehaviour
 			SendMessage("StopBulletSpawner");
 			GameManager.Instance.CurrentScore += points;
 			SoundManager.PlaySFX("explo");
-			Transform Bloodeffect1 = Instantiate(Bloodexposion, transform.position, transform.rotation) as Transform;
+			Transform Bloodeffect1 = Instantiate(BloodExplosion, transform.position, transform.rotation) as Transform;
 			Destroy(Bloodeffect1.gameObject, 10f);
 			Transform newExplosion1 = Instantiate(explosion, transform.position, transform.rotation) as Transform;
 			Destroy(newExplosion1.gameObject, 10f);
@@ -66,7 +66,7 @@ public class BossController : MonoBehaviour
 	
   public void OnCurrentAnimationCompleted(tk2dSpriteAnimator sprite, tk2dSpriteAnimationClip clip) {
     // This will be called when an animation will complete. This includes non-looping animations.
-		Transform Bloodeffect1 = Instantiate(Bloodexposion, transform.position, transform.rotation) as Transform;
+		Transform Bloodeffect1 = Instantiate(BloodExplosion, transform.position, transform.rotation) as Transform;
 		Destroy(Bloodeffect1.gameObject, 15f);
 		Transform newExplosion1 = Instantiate(explosion, transform.position, transform.rotation) as Transform;
 		Destroy(newExplosion1.gameObject, 15f);

@@ -9,7 +9,7 @@ public class EnemyController : MonoBehaviour {
 	Vector2 movement;
 	public Vector2 direction = new Vector2(1, 0); // enemy direction
 	public int Life;
-	public Transform Bloodexposion;
+	public Transform BloodExplosion;
 	
 	void Start() {
 		// Read once at Start, so a change to CurrentEnemySpeed only affects enemies started
@@ -31,12 +31,12 @@ public class EnemyController : MonoBehaviour {
 		// Each call is one hit; Life is never restored here, so a reused pooled enemy keeps its
 		// lowered Life.
 		this.Life--;
-		Transform Bloodeffect = Instantiate(Bloodexposion, transform.position, transform.rotation) as Transform;
+		Transform Bloodeffect = Instantiate(BloodExplosion, transform.position, transform.rotation) as Transform;
 		Destroy(Bloodeffect.gameObject, 10f);
 		if(this.Life <= 0){
 		GameManager.Instance.CurrentScore += points;
 		SoundManager.PlaySFX("explo");
-		Transform Bloodeffect1 = Instantiate(Bloodexposion, transform.position, transform.rotation) as Transform;
+		Transform Bloodeffect1 = Instantiate(BloodExplosion, transform.position, transform.rotation) as Transform;
 		Destroy(Bloodeffect1.gameObject, 10f);
 		Transform newExplosion = Instantiate(explosion, transform.position, transform.rotation) as Transform;
 		Destroy(newExplosion.gameObject, 10f);

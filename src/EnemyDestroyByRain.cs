@@ -25,12 +25,12 @@ public class EnemyDestroyByRain : MonoBehaviour {
 			// giving its position afterwards.
 			PathologicalGames.PoolManager.Pools["SpawnManager"].Despawn(coll.gameObject.transform);
 			SoundManager.PlaySFX("explo");
-			Transform sound = Instantiate(BloodExplosion,coll.transform.position,coll.transform.rotation) as Transform;
+			Transform Bloodeffect = Instantiate(BloodExplosion,coll.transform.position,coll.transform.rotation) as Transform;
             // Each effect is destroyed after ten seconds.
-            Destroy(sound.gameObject,10);
+            Destroy(Bloodeffect.gameObject,10);
 			
-			Transform blood = Instantiate(explosion,coll.transform.position,coll.transform.rotation) as Transform;
-            Destroy(blood.gameObject,10);
+			Transform newExplosion = Instantiate(explosion,coll.transform.position,coll.transform.rotation) as Transform;
+            Destroy(newExplosion.gameObject,10);
 			
 			GameManager.Instance.CurrentEnemyKilled ++;
 			GameManager.Instance.CurrentScore+=5;

@@ -25,11 +25,11 @@ public class EnemyDestroyByRocket : MonoBehaviour {
 			Destroy(gameObject);			
 			PathologicalGames.PoolManager.Pools["SpawnManager"].Despawn(coll.gameObject.transform);
 			SoundManager.PlaySFX("explo");
-			Transform sound = Instantiate(BloodExplosion,coll.transform.position,coll.transform.rotation) as Transform;
-            Destroy(sound.gameObject,10);
+			Transform Bloodeffect = Instantiate(BloodExplosion,coll.transform.position,coll.transform.rotation) as Transform;
+            Destroy(Bloodeffect.gameObject,10);
 			
-			Transform blood = Instantiate(explosion,coll.transform.position,coll.transform.rotation) as Transform;
-            Destroy(blood.gameObject,10);
+			Transform newExplosion = Instantiate(explosion,coll.transform.position,coll.transform.rotation) as Transform;
+            Destroy(newExplosion.gameObject,10);
             
             // Each rocket kill scores 5 and counts toward the kill target.
             GameManager.Instance.CurrentEnemyKilled ++;

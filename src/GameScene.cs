@@ -425,7 +425,7 @@ public static class GameScene
 			ec.Life = 1 + i / 3;
 			ec.points = 5 + 5 * (i / 3);
 			ec.explosion = explosion;
-			ec.Bloodexposion = blood;
+			ec.BloodExplosion = blood;
 			enemy.AddComponent<PlayerDestroyByEnemy>();
 			enemy.AddComponent<EnemyBulletGenerator>().enemybullet = bullet;
 			eg.enemyprefab[i] = enemy.transform;
@@ -438,7 +438,7 @@ public static class GameScene
 		BossController bc = boss.AddComponent<BossController>();
 		bc.points = 100;
 		bc.explosion = explosion;
-		bc.Bloodexposion = blood;
+		bc.BloodExplosion = blood;
 		bc.DIE_ANIM = kind + "BossDie";
 		boss.AddComponent<PlayerDestroyByEnemy>();
 		if (dragonBullet != null)
