@@ -17,13 +17,13 @@ public class EggsController : MonoBehaviour {
 	void Update () {
 	
 	}
-	public GameObject[] SpwanPosition;
+	public GameObject[] SpawnPosition;
 	public void StartEggController()
 	{
-		StartCoroutine("StartSpwaner");
+		StartCoroutine("StartSpawner");
 	}
 	
-	IEnumerator StartSpwaner() {
+	IEnumerator StartSpawner() {
 		
 		
 		yield return new WaitForSeconds(10);
@@ -31,9 +31,9 @@ public class EggsController : MonoBehaviour {
 		// recycled.
 		if(GameManager.Instance.PatternList != null && GameManager.Instance.PatternList.Count > 0)
 		{
-			int randPosition = UnityEngine.Random.Range(0,SpwanPosition.Length);
+			int randPosition = UnityEngine.Random.Range(0,SpawnPosition.Length);
 			int patternNo = UnityEngine.Random.Range(0,GameManager.Instance.PatternList.Count);
-			GameManager.Instance.PatternList[patternNo].transform.position = SpwanPosition[randPosition].transform.position;
+			GameManager.Instance.PatternList[patternNo].transform.position = SpawnPosition[randPosition].transform.position;
 			GameManager.Instance.PatternList[patternNo].SendMessage("StartMoving");
 			GameManager.Instance.CurrentMovingPattern.Add(GameManager.Instance.PatternList[patternNo]);
 			// Moved from the idle list to the moving list, so a pattern is never launched twice at
@@ -41,16 +41,16 @@ public class EggsController : MonoBehaviour {
 			GameManager.Instance.PatternList.Remove(GameManager.Instance.PatternList[patternNo]);
 
 		}
-		StopCoroutine ("StartSpwaner");
+		StopCoroutine ("StartSpawner");
 		if(!GameManager.Instance.isGameOver){
-			// Reschedules itself instead of looping; StopSpwaner or isGameOver ends the chain.
-			StartCoroutine("StartSpwaner");
+			// Reschedules itself instead of looping; StopSpawner or isGameOver ends the chain.
+			StartCoroutine("StartSpawner");
 		}
 		
 	}
-	public void StopSpwaner()
+	public void StopSpawner()
 	{
 		
-		StopCoroutine("StartSpwaner");
+		StopCoroutine("StartSpawner");
 	}
 }

@@ -85,7 +85,7 @@ public class GameManager : MonoBehaviour
     /// Moves a finished pattern from the moving list back to the free list, re-enabling its eggs
     /// first.
     /// </summary>
-    public void RecylePattern(GameObject PatternGO)
+    public void RecyclePattern(GameObject PatternGO)
     {
         PatternGO.BroadcastMessage("EnableEgg");
         CurrentMovingPattern.Remove(PatternGO);
@@ -533,7 +533,7 @@ public class GameManager : MonoBehaviour
     /// Returns every moving pattern to the free list and then clears the moving list, because
     /// changing a list while a foreach walks it throws.
     /// </summary>
-    public void RecyleAllPattern()
+    public void RecycleAllPattern()
     {
         foreach (GameObject go in CurrentMovingPattern)
         {

@@ -501,7 +501,7 @@ public static class GameScene
 		pg.patternGameObject = Root("CoinPattern", false);
 		pg.patternGameObject.AddComponent<PatternMover>().speed = 3;
 		EggsController ec = eggs.AddComponent<EggsController>();
-		ec.SpwanPosition = Points(eggs, 10, 3, 1, -1).Select(t => t.gameObject).ToArray();
+		ec.SpawnPosition = Points(eggs, 10, 3, 1, -1).Select(t => t.gameObject).ToArray();
 		return ec;
 	}
 

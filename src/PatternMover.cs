@@ -17,8 +17,8 @@ public class PatternMover : MonoBehaviour {
 			// frame.
 			if(transform.position.x < -25)
 			{
-				StoptMoving();
-				GameManager.Instance.RecylePattern(gameObject);
+				StopMoving();
+				GameManager.Instance.RecyclePattern(gameObject);
 			}
 			transform.Translate(-Vector2.right * speed * Time.deltaTime);
 		}
@@ -27,13 +27,13 @@ public class PatternMover : MonoBehaviour {
 	{
 		canMove = true;
 	}
-	public void StoptMoving(){
+	public void StopMoving(){
 		canMove = false;
 	}
 	
 	public void ResetPattern()
 	{
-		StoptMoving();
+		StopMoving();
 		// Returns to where it was when Start ran, the x 40 start point set by PatternGenerator.
 		gameObject.transform.position = startupPosition;
 	}

@@ -51,8 +51,8 @@ public class PauseScreenController : MonoBehaviour
            GameManager.Instance.DisablePlayers();
             GameManager.Instance.StopEnemySpawner();
             GameManager.Instance.StopGiftSpawner();
-            GameManager.Instance.eggsController.StopSpwaner();
-            GameManager.Instance.RecyleAllPattern();
+            GameManager.Instance.eggsController.StopSpawner();
+            GameManager.Instance.RecycleAllPattern();
        
        
     }

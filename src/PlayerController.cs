@@ -144,8 +144,8 @@ public class PlayerController : MonoBehaviour
 				GameManager.Instance.StopEnemySpawner();
 				GameManager.Instance.StopGiftSpawner();
 				GameManager.Instance.HideJoyStick(false);
-				GameManager.Instance.eggsController.StopSpwaner();
-				GameManager.Instance.RecyleAllPattern();
+				GameManager.Instance.eggsController.StopSpawner();
+				GameManager.Instance.RecycleAllPattern();
 				// A full-screen ad shows on every fifth death, as counter resets after passing 3
 				// and is kept across rounds.
 				if(counter > 3){
@@ -190,9 +190,9 @@ public class PlayerController : MonoBehaviour
 				GameManager.Instance.StopEnemySpawner();
 				GameManager.Instance.StopGiftSpawner();
 				GameManager.Instance.HideJoyStick(false);
-				GameManager.Instance.eggsController.StopSpwaner();
+				GameManager.Instance.eggsController.StopSpawner();
 				GameManager.Instance.HideAllBGs();
-				GameManager.Instance.RecyleAllPattern();
+				GameManager.Instance.RecycleAllPattern();
 				GameManager.Instance.OpenWinScreen();
 				AdsManager.Instance.ShowFullScreenAds();
 				// The pre-increment also advances CurrentSelectedStage itself, so the unlocked key

@@ -126,7 +126,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void RecyleAllPatternPutsEveryMovingPatternBackWithItsEggsShown()
+	public void RecycleAllPatternPutsEveryMovingPatternBackWithItsEggsShown()
 	{
 		Play.Start();
 		Play.ToStage(1);
