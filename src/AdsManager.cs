@@ -6,7 +6,7 @@ using UnityEngine;
 public class AdsManager : MonoBehaviour
 {
     private static bool instanceFound = false;
-    bool isFirstTIme = true;
+    bool isFirstTime = true;
 
     public static AdsManager Instance { get; private set; }
 

@@ -508,14 +508,14 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Returns 0 for a stage name that was never stored.
     /// </summary>
-    public int IsStageCompleted(string nameTT) // Check if this Stage is already Done
+    public int IsStageCompleted(string stageName) // Check if this Stage is already Done
     {
-        return PlayerPrefs.GetInt(nameTT);
+        return PlayerPrefs.GetInt(stageName);
     }
 
-    public void UnLockStage(string StageName, int wal)  // Stage Unloing
+    public void UnLockStage(string StageName, int value)  // Stage Unlocking
     {
-        PlayerPrefs.SetInt(StageName, wal);
+        PlayerPrefs.SetInt(StageName, value);
     }
 
     public void StopBulletSpawner()

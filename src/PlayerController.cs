@@ -267,7 +267,7 @@ public class PlayerController : MonoBehaviour
 	public float magnetRange = 15f;
 	private float magnetMinDistance = 0.5f;
 	
-	Vector2 playerTransform;
+	Vector2 playerPosition;
 	public Collider2D[] MagnetEffectCoins;
 	public LayerMask mask;
 	int counter = 0;
@@ -277,12 +277,12 @@ public class PlayerController : MonoBehaviour
 	/// </summary>
 	void MagnetEffect()
 	{
-		playerTransform = new Vector2(transform.position.x,transform.position.y);
-		MagnetEffectCoins = Physics2D.OverlapCircleAll(playerTransform,magnetRange,mask.value);
+		playerPosition = new Vector2(transform.position.x,transform.position.y);
+		MagnetEffectCoins = Physics2D.OverlapCircleAll(playerPosition,magnetRange,mask.value);
 		foreach(Collider2D coll in MagnetEffectCoins)
 		{
-			Vector2 coinTransform =(Vector2) coll.transform.position;
-			float distance = Vector2.Distance(playerTransform,coinTransform);
+			Vector2 coinPosition = coll.transform.position;
+			float distance = Vector2.Distance(playerPosition,coinPosition);
 			
 			// Eggs closer than half a unit are collected and sent straight back to their pattern
 			// instead of being lerped further.
@@ -298,7 +298,7 @@ public class PlayerController : MonoBehaviour
 				coll.transform.parent = null;
 				// With 20 times deltaTime as the factor, at 60 fps the egg covers about a third of
 				// the gap per frame; at frame rates below 20 fps the factor goes past 1.
-				coll.transform.localPosition = Vector2.Lerp(coinTransform,playerTransform,20*Time.deltaTime);
+				coll.transform.localPosition = Vector2.Lerp(coinPosition,playerPosition,20*Time.deltaTime);
 				coll.SendMessage("ResetAfteraSec");
 			}
 		}

@@ -10,9 +10,9 @@ public class WingsController : MonoBehaviour {
 	void Update () {
 		// Fires every frame without waiting for input; this object needs a BulletGenerator
 		// component.
-		BulletGenerator bulletShoter = gameObject.GetComponent<BulletGenerator>();
+		BulletGenerator bulletShooter = gameObject.GetComponent<BulletGenerator>();
 		transform.parent = GameManager.Instance.GetCurrentSelectedPlayer().transform;
-		bulletShoter.Attack (false); 
+		bulletShooter.Attack (false); 
 		// Clamped to the camera view in the same way as the player.
 		float distance = (transform.position - Camera.main.transform.position).z;
 		float leftBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).x;
