@@ -56,7 +56,7 @@ public class GameManager : MonoBehaviour
     public GameObject HUDBossLifeButton;
     public GameObject Dogenemyspawner;
     public GameObject Catenemyspawner;
-    public GameObject DragonEnemy;
+    public GameObject Dragonenemyspawner;
     public GameObject PauseScreen;
     public GameObject WinScreen;
     public GameObject StageNameScreen;
@@ -335,7 +335,7 @@ public class GameManager : MonoBehaviour
             Level2BG.SetActive(true);
             Level3BG.SetActive(false);
             Level1BG.SetActive(false);
-            DragonEnemy.SendMessage("StartEnemySpawner");
+            Dragonenemyspawner.SendMessage("StartEnemySpawner");
         }
         else if (CurrentSelectedLevel == 3)
         {
@@ -387,7 +387,7 @@ public class GameManager : MonoBehaviour
         }
 
         // Passing true shows the joystick, since the parameter is the active state.
-        HideJoyStick(true);
+        ShowJoyStick(true);
         // Needs CurrentSelectedPlayer to be 1 to 5, or GetCurrentSelectedPlayer returns null.
         GetCurrentSelectedPlayer().SendMessage("Reset");
         HUDScreen.SetActive(true);
@@ -455,7 +455,7 @@ public class GameManager : MonoBehaviour
     {
         Dogenemyspawner.SendMessage("StopEnemySpawner");
         Catenemyspawner.SendMessage("StopEnemySpawner");
-        DragonEnemy.SendMessage("StopEnemySpawner");
+        Dragonenemyspawner.SendMessage("StopEnemySpawner");
     }
 
     public void StopGiftSpawner()
@@ -522,7 +522,7 @@ public class GameManager : MonoBehaviour
     {
         Dogenemyspawner.SendMessage("StopBulletSpawner");
         Catenemyspawner.SendMessage("StopBulletSpawner");
-        DragonEnemy.SendMessage("StopBulletSpawner");
+        Dragonenemyspawner.SendMessage("StopBulletSpawner");
     }
     public int BossLife { get; set; }
 
@@ -577,9 +577,9 @@ public class GameManager : MonoBehaviour
     #endregion
 
     /// <summary>
-    /// The name says hide, but true shows the joystick.
+    /// True shows the joystick and false hides it.
     /// </summary>
-    public void HideJoyStick(bool isShow)
+    public void ShowJoyStick(bool isShow)
     {
         JOYSTICKGameObj.SetActive(isShow);
     }

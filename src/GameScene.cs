@@ -190,7 +190,7 @@ public static class GameScene
 		gm.Player5 = players[4];
 
 		gm.Dogenemyspawner = EnemySpawner("Dogenemyspawner", "Dog", "DogBossSound", enemyBullet.transform, null);
-		gm.DragonEnemy = EnemySpawner("DragonEnemy", "Dragon", "DragonBossSound", enemyBullet.transform, dragonBullet.transform);
+		gm.Dragonenemyspawner = EnemySpawner("DragonEnemy", "Dragon", "DragonBossSound", enemyBullet.transform, dragonBullet.transform);
 		gm.Catenemyspawner = EnemySpawner("Catenemyspawner", "Cat", "CatBossSound", enemyBullet.transform, null);
 
 		gm.eggsController = Eggs();

@@ -34,7 +34,7 @@ public class PauseScreenController : MonoBehaviour
         }
         else if (GameManager.Instance.CurrentSelectedLevel == 2)
         {
-            GameManager.Instance.DragonEnemy.SendMessage("DestroyTheBoss");
+            GameManager.Instance.Dragonenemyspawner.SendMessage("DestroyTheBoss");
 
         }
 
@@ -46,7 +46,7 @@ public class PauseScreenController : MonoBehaviour
             // Teardown runs for every level after the boss is destroyed, leaving no spawners
             // running behind the main menu.
             GameManager.Instance.HideAllBGs();
-            GameManager.Instance.HideJoyStick(false);
+            GameManager.Instance.ShowJoyStick(false);
              GameManager.Instance.OpenMainMenuScreen();
            GameManager.Instance.DisablePlayers();
             GameManager.Instance.StopEnemySpawner();

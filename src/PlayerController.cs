@@ -143,7 +143,7 @@ public class PlayerController : MonoBehaviour
 				anim.Play(DIE_ANIM);
 				GameManager.Instance.StopEnemySpawner();
 				GameManager.Instance.StopGiftSpawner();
-				GameManager.Instance.HideJoyStick(false);
+				GameManager.Instance.ShowJoyStick(false);
 				GameManager.Instance.eggsController.StopSpawner();
 				GameManager.Instance.RecycleAllPattern();
 				// A full-screen ad shows on every fifth death, as counter resets after passing 3
@@ -189,7 +189,7 @@ public class PlayerController : MonoBehaviour
 				GameManager.Instance.isGameOver = true;
 				GameManager.Instance.StopEnemySpawner();
 				GameManager.Instance.StopGiftSpawner();
-				GameManager.Instance.HideJoyStick(false);
+				GameManager.Instance.ShowJoyStick(false);
 				GameManager.Instance.eggsController.StopSpawner();
 				GameManager.Instance.HideAllBGs();
 				GameManager.Instance.RecycleAllPattern();
@@ -207,7 +207,7 @@ public class PlayerController : MonoBehaviour
 					GameManager.Instance.Dogenemyspawner.SendMessage("DestroyTheBoss");
 				}
 				else if(GameManager.Instance.CurrentSelectedLevel == 2){
-					GameManager.Instance.DragonEnemy.SendMessage("DestroyTheBoss");
+					GameManager.Instance.Dragonenemyspawner.SendMessage("DestroyTheBoss");
 				}
 				else if(GameManager.Instance.CurrentSelectedLevel == 3){
 					GameManager.Instance.Catenemyspawner.SendMessage("DestroyTheBoss");
@@ -247,7 +247,7 @@ public class PlayerController : MonoBehaviour
 			GameManager.Instance.Dogenemyspawner.SendMessage("DestroyTheBoss");
 		}
 		else if(GameManager.Instance.CurrentSelectedLevel == 2){
-			GameManager.Instance.DragonEnemy.SendMessage("DestroyTheBoss");
+			GameManager.Instance.Dragonenemyspawner.SendMessage("DestroyTheBoss");
 		}
 		else if(GameManager.Instance.CurrentSelectedLevel == 3){
 			GameManager.Instance.Catenemyspawner.SendMessage("DestroyTheBoss");
