@@ -5,7 +5,6 @@ public class EnemyGenerator : MonoBehaviour {
 	
 	public Transform[] enemyprefab;
 	public Transform[] positions;
-	private Transform enemygenerator;
 	private Transform currentboss;
 	public string SoundName;
 	void Start () 
@@ -27,7 +26,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Stage 1 alone skips the IsGameStarted check.
 		int randompref = Random.Range(0,2);
 		int randomposition= Random.Range(0,positions.Length); // Random spawner for mobs.
-		enemygenerator = PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 	}
 	
 	// 2nd Stage
@@ -37,7 +36,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Stages 2 to 5 widen the pool one prefab at a time: 0..2, 0..3, 0..4, 0..5.
 		int randompref = Random.Range(0,3);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	// 3rd Stage
@@ -46,7 +45,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,4);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	// 4th Stage
@@ -55,7 +54,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,5);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator= PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -64,7 +63,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -74,7 +73,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// The range (5,6) always gives 5, so stage 6 spawns only prefab 5.
 		int randompref = Random.Range(5,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -84,7 +83,7 @@ public class EnemyGenerator : MonoBehaviour {
 		// Prefabs 4 and 5 only.
 		int randompref = Random.Range(4,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -93,7 +92,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	
@@ -102,7 +101,7 @@ public class EnemyGenerator : MonoBehaviour {
 		if(GameManager.Instance.IsGameStarted){
 		int randompref = Random.Range(0,6);
 		int randomposition= Random.Range(0,positions.Length);
-		enemygenerator=	PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(enemyprefab[randompref],positions[randomposition].position,Quaternion.identity);
 		}
 	}
 	

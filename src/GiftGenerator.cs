@@ -6,7 +6,6 @@ public class GiftGenerator : MonoBehaviour
 {
 	public Transform[] giftprefab;
 	public Transform[] positions;
-	private Transform giftgenerator;
 	// Use this for initialization
 	void Start () 
 	{
@@ -25,7 +24,7 @@ public class GiftGenerator : MonoBehaviour
 		// picked; both arrays must be non-empty.
 		int randompref = Random.Range(0, giftprefab.Length); // Random instantiate of gift at scene
 		int randomposition= Random.Range(0,positions.Length); 
-		giftgenerator = PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(giftprefab[randompref],positions[randomposition].position,Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["SpawnManager"].Spawn(giftprefab[randompref],positions[randomposition].position,Quaternion.identity);
 	}
 	
 	
