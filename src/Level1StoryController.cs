@@ -12,7 +12,7 @@ public class Level1StoryController : MonoBehaviour
     {
         anim = GetComponent<tk2dSpriteAnimator>();
         // Hooked up in Awake, so the handler is in place before the first OnEnable plays the clip.
-        anim.AnimationCompleted = new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(OnCurrentAnimationCompleted);
+        anim.AnimationCompleted = OnCurrentAnimationCompleted;
     }
 
     void OnEnable()

@@ -12,7 +12,7 @@ public class Level2StoryController : MonoBehaviour
     void Awake()
     {
         anim = GetComponent<tk2dSpriteAnimator>();
-        anim.AnimationCompleted = new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(OnCurrentAnimationCompleted);
+        anim.AnimationCompleted = OnCurrentAnimationCompleted;
     }
 
     void OnEnable()

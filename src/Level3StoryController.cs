@@ -11,7 +11,7 @@ public class Level3StoryController : MonoBehaviour
     void Awake()
     {
         anim = GetComponent<tk2dSpriteAnimator>();
-        anim.AnimationCompleted = new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(OnCurrentAnimationCompleted);
+        anim.AnimationCompleted = OnCurrentAnimationCompleted;
     }
 
     void OnEnable()

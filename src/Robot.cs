@@ -12,7 +12,7 @@ public class Robot : MonoBehaviour
     void Start()
     {
         anim = gameObject.GetComponent<tk2dSpriteAnimator>();
-        anim.AnimationCompleted = new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(OnCurrentAnimationCompleted);
+        anim.AnimationCompleted = OnCurrentAnimationCompleted;
     }
 
     // Update is called once per frame
