@@ -217,7 +217,7 @@ public static class GameScene
 		mmc.Title = Child(menu, "Title", 0, 5);
 		mmc.Birds = Child(menu, "Birds", -4.5f, -0.3f);
 		mmc.enemies = Child(menu, "Enemies", 4.5f, -0.2f);
-		mmc.bt = Button(menu, "OnPlayButtonClick", 0.8f, -3);
+		mmc.PlayBtn = Button(menu, "OnPlayButtonClick", 0.8f, -3);
 		mmc.ShopBtn = Button(menu, "OnShopButtonClick", 5, -3);
 		mmc.ScaleTo = new Vector3(1.1f, 1.1f, 1);
 		Button(menu, "OnSoundScreenButtonClick", -5, -3);

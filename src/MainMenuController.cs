@@ -11,7 +11,7 @@ public class MainMenuController : MonoBehaviour
     public GameObject enemies;
     public int position= 0;
     public int percentage;
-    public GameObject bt;
+    public GameObject PlayBtn;
     public Vector3 ScaleTo;
     public GameObject pinkbird;
 	public GameObject ShopBtn;
@@ -71,11 +71,11 @@ public class MainMenuController : MonoBehaviour
         iTween.ShakePosition(Title, iTween.Hash("x", 0.01, "time", 0.8,"delay",4.95, "onstart", "segmentStarted", "onstartparams", "Shake started...", "onstarttarget", Title, "onupdate", "segmentUpdated", "onupdateparams", "shake", "onupdatetarget", Title, "oncomplete", "allComplete", "oncompletetarget", gameObject));
         iTween.ShakePosition(enemies, iTween.Hash("x", 0.01, "time", 0.8,"delay",5, "onstart", "segmentStarted", "onstartparams", "Shake started...", "onstarttarget", Title, "onupdate", "segmentUpdated", "onupdateparams", "shake", "onupdatetarget", enemies, "oncomplete", "allComplete", "oncompletetarget", enemies));
         iTween.ShakePosition(Birds, iTween.Hash("x", -0.01, "time", 0.8, "delay",5, "onstart", "segmentStarted", "onstartparams", "Shake started...", "onstarttarget", Birds, "onupdate", "segmentUpdated", "onupdateparams", "shake", "onupdatetarget", Birds, "oncomplete", "allComplete", "oncompletetarget", Birds));
-        iTween.MoveFrom(bt, iTween.Hash("x", 0.1, "Y", 4.3, "time", 0.6, "delay", 1.2, "easetype", "easeincubic"));
-        iTween.MoveTo(bt, iTween.Hash("x", 0.8, "Y", -3d, "time", 0.6, "delay", 1.2, "easetype", "easeincubic"));
+        iTween.MoveFrom(PlayBtn, iTween.Hash("x", 0.1, "Y", 4.3, "time", 0.6, "delay", 1.2, "easetype", "easeincubic"));
+        iTween.MoveTo(PlayBtn, iTween.Hash("x", 0.8, "Y", -3d, "time", 0.6, "delay", 1.2, "easetype", "easeincubic"));
         // pingPong loops the button scale between its current size and ScaleTo for as long as the
         // object exists.
-        iTween.ScaleTo(bt, iTween.Hash("scale", ScaleTo, "time", 0.6, "loopType", iTween.LoopType.pingPong));
+        iTween.ScaleTo(PlayBtn, iTween.Hash("scale", ScaleTo, "time", 0.6, "loopType", iTween.LoopType.pingPong));
     }
   
 }
