@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the screens before play: start, sound, shop, characters, levels, stages, story and stage name.</summary>
+/// <summary>The screens before play: start, sound, shop, characters, levels, stages, story and stage name.</summary>
 public class MenuTests
 {
 	[Fact]

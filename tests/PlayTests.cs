@@ -3,7 +3,7 @@ using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of play: moving, shooting, enemies, winning and losing, the boss, gifts, power-ups, eggs and pause.</summary>
+/// <summary>Play: moving, shooting, enemies, winning and losing, the boss, gifts, power-ups, eggs and pause.</summary>
 public class PlayTests
 {
 	static SpawnPool Pool { get { return PoolManager.Pools["SpawnManager"]; } }

@@ -4,7 +4,7 @@ using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+/// <summary>The rules, branches and error paths that play and the screens rest on.</summary>
 public class RuleTests
 {
 	static void Align(GameObject target)
